@@ -719,6 +719,7 @@ namespace UserModule_BELRORO
                     IINPUT [ I]  .Value = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 350;
                     } 
+                FLAGINPUT = (ushort) ( 0 ) ; 
                 
                 __context__.SourceCodeLine = 356;
                 BUILDCMD  .UpdateValue ( GETBUILDSTRING (  __context__ , (ushort)( 2 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( 1 ))  ) ; 
@@ -759,6 +760,7 @@ namespace UserModule_BELRORO
                     IINPUT [ I]  .Value = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 363;
                     } 
+                FLAGINPUT = (ushort) ( 0 ) ; 
                 
                 __context__.SourceCodeLine = 368;
                 BUILDCMD  .UpdateValue ( GETBUILDSTRING (  __context__ , (ushort)( 2 ), (ushort)( 0 ), (ushort)( 0 ), (ushort)( 0 ))  ) ; 

@@ -85,13 +85,14 @@ public class JobTests
         Assert.Equal(new[] { "P02I04\r\n" }, sent);
     }
 
-    [Fact]
-    public void PowersOnAndOffDroppingTheInput()
+    [Theory]
+    [InlineData(ONBNT, "PON\r")]
+    [InlineData(OFFBNT, "POFF\r")]
+    public void PowersTheSwitcherDroppingTheInput(uint button, string command)
     {
-        Push(INPUT_BNTS(4), ONBNT);
+        Push(INPUT_BNTS(4), button, OUTPUT_BNTS(2));
         Assert.Equal(0, Analog(IINPUT(4)));
-        Push(OFFBNT);
-        Assert.Equal(new[] { "PON\r", "POFF\r" }, sent);
+        Assert.Equal(new[] { command }, sent);
     }
 
     [Fact]
