@@ -52,12 +52,13 @@ while ((line = Console.ReadLine()) != null)
         Console.WriteLine($"no input signal {word}");
         continue;
     }
-    if (array && !(uint.TryParse(rest, out uint place) && place >= 1 && place <= 16))
+    uint place = 1;
+    if (array && !(uint.TryParse(rest, out place) && place >= 1 && place <= 16))
     {
         Console.WriteLine($"{word} takes a place from 1 to 16, not '{rest}'");
         continue;
     }
-    DigitalInput input = module.m_DigitalInputList[array ? first + uint.Parse(rest) - 1 : first];
+    DigitalInput input = module.m_DigitalInputList[first + place - 1];
     if (word == "FLAGIP")
         input.Value = (ushort)(rest == "0" ? 0 : 1);
     else
