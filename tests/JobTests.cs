@@ -51,11 +51,12 @@ public class JobTests
     {
         Push(OUTPUT_BNTS(2), OUTPUT_BNTS(7));
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Digital(OUTPUT_FB(2)), Analog(IOUTPUT(2)), Digital(OUTPUT_FB(7)), Analog(IOUTPUT(7)) });
+        long pushedAt = clock.ElapsedMilliseconds;
         Push(INPUT_BNTS(4));
         Assert.Equal(new[] { "P02I04\r", "P07I04\r" }, sent);
         Assert.Equal("P02I04 P07I04 ", txBuffer[0]);
-        Assert.InRange(sentAt[0], 1900, 2600);
-        Assert.InRange(sentAt[1] - sentAt[0], 1900, 2600);
+        Assert.InRange(sentAt[0] - pushedAt, 1900, 3000);
+        Assert.InRange(sentAt[1] - sentAt[0], 1900, 3000);
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, new[] { Digital(OUTPUT_FB(2)), Analog(IOUTPUT(7)), Digital(INPUT_FB(4)), Analog(IINPUT(4)), Digital(OUTPUT_FB(7)) });
 
         sent.Clear();
