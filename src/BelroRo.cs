@@ -581,7 +581,7 @@ namespace UserModule_BELRORO
             __context__.SourceCodeLine = 301;
             IOUTPUT [ INDEX]  .Value = (ushort) ( Functions.Not( IOUTPUT[ INDEX] .Value) ) ; 
             __context__.SourceCodeLine = 302;
-            OUTPUT_FB [ INDEX]  .Value = (short) ( FLAGTOGGLEOUTPUT[ INDEX ] ) ; 
+            OUTPUT_FB [ INDEX]  .Value = (ushort) ( FLAGTOGGLEOUTPUT[ INDEX ] ) ; 
             __context__.SourceCodeLine = 303;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)16;
@@ -794,7 +794,7 @@ namespace UserModule_BELRORO
                 __context__.SourceCodeLine = 376;
                 INTCLEAR = (ushort) ( Functions.Not( INTCLEAR ) ) ; 
                 __context__.SourceCodeLine = 377;
-                CLEARBNT_FB  .Value = (short) ( INTCLEAR ) ; 
+                CLEARBNT_FB  .Value = (ushort) ( INTCLEAR ) ; 
                 __context__.SourceCodeLine = 378;
                 ICLEAR  .Value = (ushort) ( INTCLEAR ) ; 
                 __context__.SourceCodeLine = 379;

@@ -121,7 +121,7 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalOutput : LevelOutput<int>
+    public class DigitalOutput : LevelOutput<ushort>
     {
         public DigitalOutput(uint number, SplusObject owner) {}
     }
