@@ -113,9 +113,13 @@ namespace UserModule_BELRORO
                 __context__.SourceCodeLine = 98;
                 ISECTION = (ushort) ( Functions.Atoi( STATECMD ) ) ; 
                 __context__.SourceCodeLine = 100;
-                // The output number from the reply is used directly as the 1-based index into
-                // CURRENTDISPLAY, and the input number is stored as its value.
-                CURRENTDISPLAY [ OSECTION]  .Value = (ushort) ( ISECTION ) ; 
+                // The output number from the reply is the 1-based index into CURRENTDISPLAY, and
+                // the input number is stored as its value. An output outside 1 to 16, or no number,
+                // changes no display.
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (OSECTION >= 1) && (OSECTION <= 16) ))  ) ) 
+                    {
+                    CURRENTDISPLAY [ OSECTION]  .Value = (ushort) ( ISECTION ) ; 
+                    }
                 } 
             
             __context__.SourceCodeLine = 102;

@@ -130,6 +130,11 @@ public class JobTests
         Assert.Equal("", cmdrx.ToString());
         cmdrx.Receive("p12i16\r\n");
         Assert.Equal(new[] { 3, 16 }, new[] { Analog(CURRENTDISPLAY(5)), Analog(CURRENTDISPLAY(12)) });
+        foreach (string reply in new[] { "p00i03", "p17i03" })
+        {
+            cmdrx.Receive(reply);
+            Assert.Equal("", cmdrx.ToString());
+        }
     }
 
     [Fact]
